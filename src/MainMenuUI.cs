@@ -1,0 +1,10 @@
+using UnityEngine;
+
+/// <summary>
+/// Main menu UI. GoProButton opens its store.
+/// </summary>
+[System.Serializable]
+public class MainMenuUI : MonoBehaviour
+{
+    public bool showStore;
+}
