@@ -24,6 +24,7 @@ namespace UnityEngine
                     if (component)
                         Send(component, "Awake");
             }
+            // Start goes once to each behaviour not yet started; the updates go to started ones only.
             foreach (string method in new[] { "Start", "FixedUpdate", "Update", "LateUpdate" })
                 foreach (Behaviour behaviour in objects.ToArray().SelectMany(o => o.components.ToArray()).OfType<Behaviour>())
                     if (behaviour && behaviour.enabled && behaviour.gameObject.active && behaviour.started == (method != "Start"))
