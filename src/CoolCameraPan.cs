@@ -40,10 +40,11 @@ public class CoolCameraPan : MonoBehaviour
     {
         Vector3 pos = transform.position;
         // The object closes a speed * deltaTime share of the gap each frame. At speed 2 and 60
-        // fps, a 50-unit gap shrinks by about 1.7 units in the first frame.
+        // fps, a 50-unit gap shrinks by about 1.7 units in the first frame. The float ease can
+        // stall just short of cache, so the pan removes itself once within 0.01 of it.
         pos.z = Mathf.Lerp(transform.position.z, cache, speed * Time.deltaTime);
         transform.position = pos;
-        if (transform.position.z == cache)
+        if (Mathf.Abs(transform.position.z - cache) < 0.01f)
             Destroy(this);
 
     }

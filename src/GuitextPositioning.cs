@@ -161,7 +161,7 @@ public class GuitextPositioning : MonoBehaviour
         else if (location == dguiLocations.Left)
         {
             SetOffsetX(gui.pixelOffset.x + 0 + spaceX);
-            SetOffsetY(gui.pixelOffset.y + (Screen.height / 2 - guiSizeY / 2) - spaceY);
+            SetOffsetY(gui.pixelOffset.y + (Screen.height / 2 - guiSizeY / 2) + spaceY);
 
         }
 

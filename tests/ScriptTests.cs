@@ -23,6 +23,7 @@ public class ScriptTests
     [Theory]
     [InlineData(dguiLocations.Top_Right, 1136, 10, 976, 560)]
     [InlineData(dguiLocations.Top, 1135, 0, 492, 570)]
+    [InlineData(dguiLocations.Left, 1136, 10, 10, 295)]
     public void TheHudTextIsPlacedAtItsLocation(dguiLocations location, int width, int space, float x, float y)
     {
         Screen.SetResolution(width, 640, false);
@@ -199,11 +200,14 @@ public class ScriptTests
     {
         GameObject camera = new GameObject("EndCamera");
         camera.transform.position = new Vector3(0, 0, 10);
-        camera.AddComponent<CoolCameraPan>();
+        CoolCameraPan pan = camera.AddComponent<CoolCameraPan>();
         Engine.Frame(0.25f);
         Assert.Equal(35, camera.transform.position.z);
         Engine.Frame(0.25f);
         Assert.Equal(22.5f, camera.transform.position.z);
+        for (int frame = 0; frame < 300; frame++)
+            Engine.Frame(1 / 60f);
+        Assert.True(pan == null);
     }
 
     [Fact]

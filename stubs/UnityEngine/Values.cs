@@ -49,6 +49,8 @@ namespace UnityEngine
 
     public static class Mathf
     {
+        public static float Abs(float f) => System.Math.Abs(f);
+
         public static float Clamp(float value, float min, float max) => value < min ? min : value > max ? max : value;
 
         public static float Lerp(float a, float b, float t) => a + (b - a) * Clamp(t, 0, 1);
