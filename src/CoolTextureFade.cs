@@ -16,7 +16,7 @@ public class CoolTextureFade : MonoBehaviour
     public virtual void Start()
     {
         // This edits the shared material, so every renderer using it fades too.
-        mat = ((Component)this).renderer.sharedMaterial;
+        mat = renderer.sharedMaterial;
         Color c = mat.color;
         c.a = 0;
         mat.color = c;

@@ -29,7 +29,7 @@ public class FPS : MonoBehaviour
     public virtual void Start()
     {
         // Without a GUIText the script turns itself off, so Update never runs.
-        if (!((Object)GetComponent("GUIText")))
+        if (!GetComponent("GUIText"))
         {
             print("FramesPerSecond needs a GUIText component!");
             enabled = false;
@@ -53,7 +53,7 @@ public class FPS : MonoBehaviour
         // Interval ended - Apply new FPS
         if (timeleft <= 0.0)
         {
-            guiText.text = "" + (accum / frames).ToString("f2");
+            guiText.text = (accum / frames).ToString("f2");
             // Counters restart so each reading covers only the last interval.
             timeleft = updateInterval;
             accum = 0.0f;
