@@ -144,9 +144,8 @@ public class Cockpit : MonoBehaviour
             speed.destinationAngle = Mathf.Clamp(speed.current, 0, speed.maxClamp) * 1 / speed.maxSpeed * speed.maxRotation;
             // The needle scales speed onto maxRotation. With maxSpeed 240, maxClamp 220 and
             // maxRotation 360, 120 gives 180° and anything above 220 stops at 330°.
-            float updAngle = speed.destinationAngle;
             // X and Y are zeroed so the needle only turns about its own Z axis.
-            SetLocalEulerZ(speed.pointer, updAngle);
+            SetLocalEulerZ(speed.pointer, speed.destinationAngle);
             SetLocalEulerY(speed.pointer, 0);
             SetLocalEulerX(speed.pointer, 0);
 
@@ -162,15 +161,13 @@ public class Cockpit : MonoBehaviour
             if (altitude.hundredsHelper >= 1000)
                 altitude.hundredsHelper = altitude.hundredsHelper % 1000;
             altitude.destinationAngleHundreds = altitude.hundredsHelper * 1f / 1000 * altitude.maxRotation; //360 = full rot
-            float updAngleHun = altitude.destinationAngleHundreds;
-            SetLocalEulerZ(altitude.pointer, updAngleHun);
+            SetLocalEulerZ(altitude.pointer, altitude.destinationAngleHundreds);
             SetLocalEulerY(altitude.pointer, 0);
             SetLocalEulerX(altitude.pointer, 0);
 
             //Needle Rotation
             altitude.destinationAngle = Mathf.Clamp(altitude.current, 0, altitude.maxSpeed) * 1 / altitude.maxSpeed * altitude.maxRotation; //360 = full rot
-            float updAngle2 = altitude.destinationAngle;
-            SetLocalEulerZ(altitude.smallPointer, updAngle2);
+            SetLocalEulerZ(altitude.smallPointer, altitude.destinationAngle);
             SetLocalEulerY(altitude.smallPointer, 0);
             SetLocalEulerX(altitude.smallPointer, 0);
 
@@ -180,8 +177,7 @@ public class Cockpit : MonoBehaviour
             // = = = Compass = = =
 
             //Needle Rotation
-            float heading = compass.current;
-            SetLocalEulerZ(compass.pointer, heading);
+            SetLocalEulerZ(compass.pointer, compass.current);
             SetLocalEulerY(compass.pointer, 0);
             SetLocalEulerX(compass.pointer, 0);
 
@@ -191,8 +187,7 @@ public class Cockpit : MonoBehaviour
             // = = = Horizon = = =
 
             //Needle Rotation
-            float updWingRot = horizon.wingRot;
-            SetLocalEulerZ(horizon.wingTrans, updWingRot);
+            SetLocalEulerZ(horizon.wingTrans, horizon.wingRot);
             SetLocalEulerY(horizon.wingTrans, 0);
             SetLocalEulerX(horizon.wingTrans, 0);
 
