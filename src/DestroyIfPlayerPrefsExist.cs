@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Destroys the object if player prefsexist.
+/// Destroys the object if player prefs exist.
 /// </summary>
 [System.Serializable]
 public class DestroyIfPlayerPrefsExist : MonoBehaviour
